@@ -106,5 +106,23 @@ namespace PHONIC_USBLib
         /// </summary>
         [DispId(-552), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         public virtual extern void AboutBox();
+        public virtual extern event _DPhonic_usbEvents_PlugOutEventHandler PlugOut;
+        public virtual extern event _DPhonic_usbEvents_PLugInEventHandler PLugIn;
+        public virtual extern event _DPhonic_usbEvents_HookOffEventHandler HookOff;
+        public virtual extern event _DPhonic_usbEvents_HangUpEventHandler HangUp;
+        public virtual extern event _DPhonic_usbEvents_HangIngEventHandler HangIng;
+        public virtual extern event _DPhonic_usbEvents_RingEventHandler Ring;
+        public virtual extern event _DPhonic_usbEvents_CallIdEventHandler CallId;
+        public virtual extern event _DPhonic_usbEvents_DtmfKeyEventHandler DtmfKey;
+        public virtual extern event _DPhonic_usbEvents_RingCancelEventHandler RingCancel;
+        public virtual extern event _DPhonic_usbEvents_PlayEndEventHandler PlayEnd;
+        public virtual extern event _DPhonic_usbEvents_PlayErrorEventHandler PlayError;
+        public virtual extern event _DPhonic_usbEvents_DeviceErrorEventHandler DeviceError;
+        public virtual extern event _DPhonic_usbEvents_DeviceAlarmEventHandler DeviceAlarm;
+        public virtual extern event _DPhonic_usbEvents_LineIdleEventHandler LineIdle;
+        public virtual extern event _DPhonic_usbEvents_LineVoltageEventHandler LineVoltage;
+        public virtual extern event _DPhonic_usbEvents_StreamVoiceEventHandler StreamVoice;
+        public virtual extern event _DPhonic_usbEvents_ReverseHookoffEventHandler ReverseHookoff;
+        public virtual extern event _DPhonic_usbEvents_RingStopEventHandler RingStop;
     }
 }
