@@ -1,5 +1,3 @@
-using PHONIC_USBLib;
-using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
