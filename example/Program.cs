@@ -1,12 +1,11 @@
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using PHONIC_USBLib;
 
 namespace PHONIC_USBLib.Example
 {
     /// <summary>
-    /// Runs every job of the library on the stand-in: dotnet run --project example -- FILE DIGITS
+    /// Makes every call of the library on the stand-in: dotnet run --project example -- FILE DIGITS
     /// </summary>
     public static class Program
     {

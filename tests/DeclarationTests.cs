@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using PHONIC_USBLib;
 using Xunit;
 
 namespace PHONIC_USBLib.Tests

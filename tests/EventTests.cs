@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using PHONIC_USBLib;
 using Xunit;
 
 namespace PHONIC_USBLib.Tests
